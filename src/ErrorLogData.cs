@@ -78,7 +78,7 @@ namespace BibliotekaWeb.DAL
             ObjectParameter _id = new ObjectParameter ( "ID", typeof ( String ) );
             _id.Value = id ;
 
-            return context.spErrorLogGetByID ( _id ).ToList ();
+            return context.spErrorLogGetByID ( id ).ToList ();
         }
         
         public static List<spUserCommentsGetByID_Result> GetAllUserCommentsByID ( String id )
@@ -94,7 +94,7 @@ namespace BibliotekaWeb.DAL
             ObjectParameter _id = new ObjectParameter ( "ID", typeof ( String ) );
             _id.Value = id;
 
-            return context.spUserCommentsGetByID ( _id ).ToList ();
+            return context.spUserCommentsGetByID ( id ).ToList ();
         }
     }
 }

@@ -19,26 +19,26 @@ namespace BibliotekaWeb.DAL
 
         public static void Insert(KORISNICI_GRUPE _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaWeb.ObjectModel.BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             db.KORISNICI_GRUPEs.AddObject(_obj);
             db.SaveChanges();
         }
 
         public static void Update(KORISNICI_GRUPE _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // Loading the stored group makes it tracked; First throws when no group has this
             // ID_GRUPE, and then nothing is saved.
             KORISNICI_GRUPE obj = db.KORISNICI_GRUPEs.Where(i => i.ID_GRUPE == _obj.ID_GRUPE).First();
@@ -52,13 +52,13 @@ namespace BibliotekaWeb.DAL
 
         public static void Delete(KORISNICI_GRUPE _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // If no row is found, the passed group is attached under its ID_GRUPE and marked
             // deleted, so SaveChanges still sends the delete.
             var d = db.KORISNICI_GRUPEs.Where(o => o.ID_GRUPE == _obj.ID_GRUPE).FirstOrDefault();
@@ -76,14 +76,14 @@ namespace BibliotekaWeb.DAL
 
         public static List<spLibraryGroupAll_Result> GetAll()
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
 
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // OverwriteChanges lets the returned rows replace values already tracked in this
             // request's context.
             return db.ExecuteFunction<spLibraryGroupAll_Result>("spLibraryGroupAll", MergeOption.OverwriteChanges).ToList();

@@ -19,27 +19,27 @@ namespace BibliotekaWeb.DAL
 
         public static void Insert(VIJESTI _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             // The first data call of a request creates the context; later calls reuse it.
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaWeb.ObjectModel.BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             db.VIJESTIs.AddObject(_obj);
             db.SaveChanges();
         }
 
         public static void Update(VIJESTI _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // Loading the stored row makes it tracked, which ApplyCurrentValues needs to find its
             // target by key. First throws when no news item has this ID, so nothing is saved.
             VIJESTI obj = db.VIJESTIs.Where(i => i.ID_VIJESTI == _obj.ID_VIJESTI).First();
@@ -53,13 +53,13 @@ namespace BibliotekaWeb.DAL
 
         public static void Delete(VIJESTI _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // A tracked or stored row is deleted directly. Otherwise the passed item is attached
             // under its own key and marked deleted, so the delete still reaches the database.
             var d = db.VIJESTIs.Where(o => o.ID_VIJESTI == _obj.ID_VIJESTI).FirstOrDefault();
@@ -77,14 +77,14 @@ namespace BibliotekaWeb.DAL
 
         public static List<spNewsGetAll_Result> GetAll()
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
 
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // OverwriteChanges makes the procedure's rows replace any values already tracked in
             // this request's context.
             return db.ExecuteFunction<spNewsGetAll_Result>("spNewsGetAll", MergeOption.OverwriteChanges).ToList();

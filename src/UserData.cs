@@ -19,26 +19,26 @@ namespace BibliotekaWeb.DAL
 
         public static void Insert(user _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaWeb.ObjectModel.BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             db.users.AddObject(_obj);
             db.SaveChanges();
         }
 
         public static void Update(user _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // The user must already be stored: First throws when no row has this user_id, and the
             // tracked row it loads is what ApplyCurrentValues updates by key.
             user obj = db.users.Where(i => i.user_id == _obj.user_id).First();
@@ -52,13 +52,13 @@ namespace BibliotekaWeb.DAL
 
         public static void Delete(user _obj)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // When no row with this user_id is found, the passed user is attached and marked
             // deleted so SaveChanges still issues the delete for its key.
             var d = db.users.Where(o => o.user_id == _obj.user_id).FirstOrDefault();
@@ -76,13 +76,13 @@ namespace BibliotekaWeb.DAL
 
         public static List<spUserGetByGroupID_Result> GetAllByGroupID(int id)
         {
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+            BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             // The ID parameter is built for every call but passed to the procedure only when id is
             // not -99.
             ObjectParameter _pID = new ObjectParameter("ID", typeof(int));
@@ -107,13 +107,13 @@ namespace BibliotekaWeb.DAL
         /// </summary>
         public static List<spUserRightsGetByID_Result> UserRightsGetByID(int user_id, int group_id)
         {
-             BibliotekaWeb.ObjectModel.BibliotekaModelContainer ctx;
+             BibliotekaModelContainer ctx;
             if (HttpContext.Current.Items["context"] == null)
             {
                 ctx = new BibliotekaModelContainer();
                 HttpContext.Current.Items["context"] = ctx;
             }
-            BibliotekaWeb.ObjectModel.BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
+            BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             ObjectParameter _pUserID = new ObjectParameter("UserID", typeof(int));
             ObjectParameter _pUserGruopID = new ObjectParameter("UserGroupID", typeof(int)); 
 
