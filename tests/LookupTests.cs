@@ -10,11 +10,13 @@ namespace BibliotekaWeb.Tests
     public class LookupTests : Request
     {
         private static readonly DateTime Day = new DateTime(2026, 11, 2, 9, 0, 0);
-        private readonly BibliotekaModelContainer container = new BibliotekaModelContainer();
+        private readonly BibliotekaModelContainer container;
         private readonly string library = Unique("BIH-");
 
         public LookupTests()
         {
+            // Made after the request context (Request's constructor), as a page would.
+            container = new BibliotekaModelContainer();
             string l = library;
             container.CLANOVIs.AddObject(new CLANOVI { ID_BIBLIOTEKE = l, ID_CLANA = "C1", IME = "Mesa", KORISNICKO_IME = "mesa", LOZINKA = "dervis", GRUPA = "studenti" });
             container.CLANOVI_CLANSTVAs.AddObject(new CLANOVI_CLANSTVA { ID_BIBLIOTEKE = l, ID_CLANA = "C1", NAZIV_CLANSTVA = "Redovno", DATUM_OD = Day });
