@@ -73,11 +73,6 @@ namespace BibliotekaWeb.DAL
             }
             BibliotekaModelContainer context = ( BibliotekaModelContainer )HttpContext.Current.Items["context"];
 
-            // The parameter name "ID" must match the procedure's parameter name. The value is
-            // passed as a string.
-            ObjectParameter _id = new ObjectParameter ( "ID", typeof ( String ) );
-            _id.Value = id ;
-
             return context.spErrorLogGetByID ( id ).ToList ();
         }
         
@@ -88,11 +83,6 @@ namespace BibliotekaWeb.DAL
                 HttpContext.Current.Items["context"] = new BibliotekaModelContainer ();
             }
             BibliotekaModelContainer context = ( BibliotekaModelContainer )HttpContext.Current.Items["context"];
-
-            // This uses the same "ID" string parameter as GetAllErrorsByID, and is passed to the
-            // comments procedure.
-            ObjectParameter _id = new ObjectParameter ( "ID", typeof ( String ) );
-            _id.Value = id;
 
             return context.spUserCommentsGetByID ( id ).ToList ();
         }
