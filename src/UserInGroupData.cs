@@ -43,10 +43,6 @@ namespace BibliotekaWeb.DAL
                          where i.user_in_group_id == _obj.user_in_group_id
                          select i).First();
 
-            // Keeps the stored user_id, so a change of user made through this method is never
-            // saved.
-            _obj.user_id = first.user_id;
-
             // Copies the scalar values of _obj onto the tracked row, so only changed columns are
             // written.
             context.user_in_groups.ApplyCurrentValues(_obj);

@@ -44,10 +44,6 @@ namespace BibliotekaWeb.DAL
                          where i.user_library_id == _obj.user_library_id
                          select i).First();
 
-            // Keeps the stored user_id, so a change of user made through this method is never
-            // saved.
-            _obj.user_id = first.user_id;
-
             // Copies the scalar values of _obj onto the tracked row "first", so only changed
             // columns are written.
             context.user_librarys.ApplyCurrentValues(_obj);

@@ -201,21 +201,21 @@ namespace BibliotekaWeb.Tests
         }
 
         [Fact]
-        public void UpdatesOfUserLinksKeepTheStoredUser()
+        public void UpdatesOfUserLinksMoveThemToTheGivenUser()
         {
-            user owner = NewUser(), intruder = NewUser();
+            user owner = NewUser(), other = NewUser();
             var inGroup = new user_in_group { user_id = owner.user_id, user_group_id = NewGroup().user_group_id };
             var inLibrary = new user_library { user_id = owner.user_id, ID_BIBLIOTEKE = "BIH-020" };
             UserInGroupData.Insert(inGroup);
             UserInLibraryData.Insert(inLibrary);
 
-            UserInGroupData.Update(new user_in_group { user_in_group_id = inGroup.user_in_group_id, user_id = intruder.user_id, user_group_id = inGroup.user_group_id });
-            UserInLibraryData.Update(new user_library { user_library_id = inLibrary.user_library_id, user_id = intruder.user_id, ID_BIBLIOTEKE = "BIH-021" });
+            UserInGroupData.Update(new user_in_group { user_in_group_id = inGroup.user_in_group_id, user_id = other.user_id, user_group_id = inGroup.user_group_id });
+            UserInLibraryData.Update(new user_library { user_library_id = inLibrary.user_library_id, user_id = other.user_id, ID_BIBLIOTEKE = "BIH-021" });
 
-            Assert.Single(UserInGroupData.GetAllByUserID(owner.user_id));
-            Assert.Equal(new[] { "BIH-021" }, UserInLibraryData.GetAllByUserID(owner.user_id).Select(l => l.ID_BIBLIOTEKE));
-            Assert.Empty(UserInGroupData.GetAllByUserID(intruder.user_id));
-            Assert.Empty(UserInLibraryData.GetAllByUserID(intruder.user_id));
+            Assert.Empty(UserInGroupData.GetAllByUserID(owner.user_id));
+            Assert.Empty(UserInLibraryData.GetAllByUserID(owner.user_id));
+            Assert.Single(UserInGroupData.GetAllByUserID(other.user_id));
+            Assert.Equal(new[] { "BIH-021" }, UserInLibraryData.GetAllByUserID(other.user_id).Select(l => l.ID_BIBLIOTEKE));
         }
     }
 }
