@@ -115,11 +115,11 @@ namespace BibliotekaWeb.DAL
             }
             BibliotekaModelContainer db = (BibliotekaModelContainer)HttpContext.Current.Items["context"];
             ObjectParameter _pUserID = new ObjectParameter("UserID", typeof(int));
-            ObjectParameter _pUserGruopID = new ObjectParameter("UserGroupID", typeof(int)); 
+            ObjectParameter _pUserGroupID = new ObjectParameter("UserGroupID", typeof(int)); 
 
             _pUserID.Value = user_id;
-            _pUserGruopID.Value = group_id;
-            return db.ExecuteFunction<spUserRightsGetByID_Result>("spUserRightsGetByID", MergeOption.OverwriteChanges, _pUserID, _pUserGruopID).ToList();
+            _pUserGroupID.Value = group_id;
+            return db.ExecuteFunction<spUserRightsGetByID_Result>("spUserRightsGetByID", MergeOption.OverwriteChanges, _pUserID, _pUserGroupID).ToList();
         }
 
     }
