@@ -50,10 +50,10 @@ namespace BibliotekaWeb.DAL
                     
             // The match uses the same ID_BIBLIOTEKE and ERROR_DATE pair as Update. A tracked
             // instance is deleted directly.
-            ERROR_LOG tumacenje= context.ERROR_LOGs.FirstOrDefault(o=>o.ID_BIBLIOTEKE==_obj.ID_BIBLIOTEKE&&o.ERROR_DATE==_obj.ERROR_DATE);
-            if (tumacenje != null) 
+            ERROR_LOG errorLog= context.ERROR_LOGs.FirstOrDefault(o=>o.ID_BIBLIOTEKE==_obj.ID_BIBLIOTEKE&&o.ERROR_DATE==_obj.ERROR_DATE);
+            if (errorLog != null) 
             {
-                context.ERROR_LOGs.DeleteObject ( tumacenje );
+                context.ERROR_LOGs.DeleteObject ( errorLog );
             }
             else 
             {
